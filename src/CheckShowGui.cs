@@ -1,0 +1,45 @@
+using UnityEngine;
+
+public class CheckShowGui : MonoBehaviour {
+
+    public GameObject mygui;
+    public Animator Zoom;
+    public GameObject Parent;
+    public CleanDauan cleanControl; 
+	// Use this for initialization
+	void Start () {
+	
+	}
+	
+	// Update is called once per frame
+	void Update () {
+	
+	}
+    void OnMouseDown()
+    {
+        if (Time.timeScale == 0) return;
+        Parent.transform.parent = null;
+        Parent.GetComponent<Animator>().SetInteger("state", 3);
+        mygui.GetComponent<TweenManager>().MoveBackPositionDefault(false);
+        if (!cleanControl.DoneAction)
+        {
+            Zoom.SetInteger("state", 3);
+        }
+    }
+    void OnMouseUp()
+    {
+        if (!cleanControl.DoneAction)
+        {
+            Parent.transform.parent = mygui.transform;
+            Parent.GetComponent<DrapItem>().SetPosDefault_NotMoveEff();
+            mygui.GetComponent<TweenManager>().MoveToNewPosition(false);
+            Zoom.SetInteger("state", 4);
+        }
+    }
+    public void BackOnGui()
+    {
+        Parent.transform.parent = mygui.transform;
+        Parent.GetComponent<DrapItem>().StopMove(true);
+        Parent.GetComponent<DrapItem>().SetPosDefault_NotMoveEff();
+    }
+}

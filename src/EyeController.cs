@@ -1,0 +1,20 @@
+using UnityEngine;
+
+public class EyeController : MonoBehaviour {
+
+	Vector3 center;
+	// Use this for initialization
+	void Start () {
+		center = transform.localPosition;
+	}
+	
+	// Update is called once per frame
+	void Update () {
+		Vector3 pos = Camera.main.ScreenToWorldPoint(Input.mousePosition);
+		pos.z = 0f;
+		Vector3 r = pos - center;
+		r /= r.magnitude;
+		r *= 0.03f;
+		transform.localPosition = center + r;
+	}
+}
