@@ -8,14 +8,23 @@ using Xunit;
 
 public abstract class GameTest : IDisposable
 {
+	static readonly TextWriter stdout = Console.Out;
+	// What the test printed, shown when a script threw.
+	readonly StringWriter log = new StringWriter();
+
 	protected GameTest()
 	{
+		Console.SetOut(log);
 		Engine.Reset();
 		new GameObject("Main Camera") { tag = "MainCamera" }.AddComponent<Camera>().transform.position = new Vector3(0, 0, -10);
 	}
 
 	// Each test ends with a check that no script threw.
-	public virtual void Dispose() => Assert.Equal(0, Engine.Errors);
+	public virtual void Dispose()
+	{
+		Console.SetOut(stdout);
+		Assert.True(Engine.Errors == 0, log.ToString());
+	}
 
 	// An inactive object, under parent when given, at a local position.
 	protected static GameObject Go(string name, GameObject parent = null, float x = 0, float y = 0)

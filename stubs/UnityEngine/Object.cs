@@ -2,6 +2,7 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using System.Reflection;
 using System.Runtime.CompilerServices;
 
 namespace UnityEngine
@@ -92,6 +93,13 @@ namespace UnityEngine
 					AddComponent(r.m_Type0);
 			var c = (Component)Activator.CreateInstance(type, true);
 			c.go = this;
+			// As the engine's serializer does, a script's public arrays and strings start empty, not null.
+			if (c is MonoBehaviour)
+				foreach (var f in type.GetFields(BindingFlags.Instance | BindingFlags.Public).Where(f => f.GetValue(c) == null))
+					if (f.FieldType.IsArray)
+						f.SetValue(c, Array.CreateInstance(f.FieldType.GetElementType(), 0));
+					else if (f.FieldType == typeof(string))
+						f.SetValue(c, "");
 			components.Add(c);
 			if (activeInHierarchy && c is MonoBehaviour mb)
 				Engine.Awake(mb);
