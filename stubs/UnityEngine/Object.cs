@@ -169,6 +169,8 @@ namespace UnityEngine
 			get => parentTransform;
 			set
 			{
+				if (ReferenceEquals(value, parentTransform))
+					return;
 				Vector3 p = position, s = lossyScale;
 				Quaternion r = rotation;
 				bool wasActive = go.activeInHierarchy;
