@@ -17,6 +17,8 @@ public abstract class GameTest : IDisposable
 		Console.SetOut(log);
 		Engine.Reset();
 		new GameObject("Main Camera") { tag = "MainCamera" }.AddComponent<Camera>().transform.position = new Vector3(0, 0, -10);
+		// The ads manager that the opening scene makes before any level.
+		new GameObject("Ads").AddComponent<MyAdsManager>();
 	}
 
 	// Each test ends with a check that no script threw.

@@ -88,6 +88,8 @@ namespace UnityEngine
 
 		public Component AddComponent(Type type)
 		{
+			if (type == typeof(Transform))
+				return transform;
 			foreach (RequireComponent r in type.GetCustomAttributes(typeof(RequireComponent), true))
 				if (!components.Any(r.m_Type0.IsInstanceOfType))
 					AddComponent(r.m_Type0);
