@@ -26,6 +26,7 @@ public class LayoutVaao : MonoBehaviour {
 
 	public void Close () {
 		GetComponent<TweenManager> ().MoveBackPositionDefault (false);
+		drapKimkhau.ShowGuiAgain ();
 		drapKimkhau.DoneItem ();
 	}
 }
