@@ -53,6 +53,7 @@ public class lv10_Chuanbinguyenlieu : MonoBehaviour {
 		{
 			PlayAudioShowEff();
 			Nguyenlieu[index].SetActive (true);
+			DaoItem.GetComponent<Collider2D>().enabled = true;
 			index++;
 		}
 		else
