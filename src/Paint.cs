@@ -102,7 +102,7 @@ public class Paint : MonoBehaviour {
 			{
 				if(Vector3.Distance(new Vector3(pX,pY,0f),new Vector3(i,j,0f))<=R)
 				{
-					if(texture.GetPixel(i,j).a > 0f)
+					if(TargetTexture.GetPixel(i,j).a > 0f)
 					{
 						texture.SetPixel(i,j,cPaint);	
 					}
