@@ -92,7 +92,7 @@ namespace Holoville.HOTween
 					continue;
 				}
 				t.elapsed += dt;
-				float k = t.duration <= 0 ? 1 : Math.Min(1, t.elapsed / t.duration);
+				float k = t.elapsed >= t.duration - 1e-4f ? 1 : t.elapsed / t.duration;
 				float e = k >= 1 ? 1 : Ease(t.ease, k);
 				foreach (var (property, from, to) in t.props)
 				{

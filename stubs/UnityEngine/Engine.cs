@@ -96,7 +96,8 @@ namespace UnityEngine
 				if (mb.started && Live(mb))
 					Call(mb, "Update");
 			Triggers();
-			var due = invokes.Where(i => i.due <= Time.time).OrderBy(i => i.due).ToList();
+			// A small tolerance keeps the sum of frame times from holding an Invoke back a frame.
+			var due = invokes.Where(i => i.due <= Time.time + 1e-4f).OrderBy(i => i.due).ToList();
 			invokes.RemoveAll(due.Contains);
 			foreach (var i in due)
 				if (!i.target.destroyed)
