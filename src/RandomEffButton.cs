@@ -35,7 +35,7 @@ public class RandomEffButton : MonoBehaviour {
 
 	public void RandomEffect()
 	{
-		int tmp = UnityEngine.Random.Range (1, 3);
+		int tmp = UnityEngine.Random.Range (1, 4);
 		if (tmp == 1) {
 			Effect1();
 		}

@@ -177,7 +177,7 @@ public class MenusTest : GameTest
 	[Fact]
 	public void LevelButtonsAndHomeBackgroundPlayTheirIdleEffectsAndComeBackToRest()
 	{
-		foreach (var (home, seed, time, scale, lift) in new[] { (false, 1, 2f, 1.3, 0), (false, 3, 3f, 1.2, 0.3), (true, 1, 4f, 1.1, 0), (true, 3, 5f, 1, 0.15) })
+		foreach (var (home, seed, time, scale, lift) in new[] { (false, 1, 2f, 1.3, 0), (false, 2, 3.5f, 1.2, 0.3), (false, 3, 3f, 1.2, 0.3), (true, 1, 4f, 1.1, 0), (true, 3, 5f, 1, 0.15) })
 		{
 			UnityEngine.Random.InitState(seed);
 			var t = home ? Make<RandomHomeBG>("BG", null, null, 1, 1).transform : Make<RandomEffButton>("Button", null, null, 1, 1).transform;
