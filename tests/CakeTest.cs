@@ -22,7 +22,6 @@ public class CakeTest : GameTest
 	// The baking level: the two intro popups, then the item manager's items, each led to by the one before.
 	static GrItemManager Cake()
 	{
-		Make<MyAdsManager>("Ads");
 		var sfx = Sfx();
 		var eff = Effects();
 		var ch = Character();

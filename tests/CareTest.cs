@@ -16,7 +16,6 @@ public class CareTest : GameTest
 	// (their prefab active, as a prefab asset is, so that its copies show).
 	public CareTest()
 	{
-		Make<MyAdsManager>("Ads");
 		gui = Make<TweenManager>("Gui", t => { t.posNew = new Vector3(0, -4, 0); t.TimeMove = .5f; }, null, 0, -8);
 		gui.transform.localPosition = gui.posNew;
 		zoom = Go("Zoom").AddComponent<Animator>();

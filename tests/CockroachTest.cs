@@ -9,7 +9,6 @@ public class CockroachTest : GameTest
 	// The cockroach level: two intro popups, the two cockroach originals (hidden, at x = -3 and 3), the spray at (0, -3) and the finish screen.
 	static GianControl Cockroaches()
 	{
-		Make<MyAdsManager>("Ads");
 		Sfx();
 		var ch = Character();
 		ch.enabled = false;

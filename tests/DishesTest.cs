@@ -35,7 +35,6 @@ public class DishesTest : GameTest
 
 	static (lv5_PopupManager pm, GameObject[] dishes, GameObject[] icons, GameObject rack, GameObject finish, BubbleChecker bubbles, BubbleChecker water, GameObject cloth) Level()
 	{
-		Make<MyAdsManager>("Ads"); // made by the opening scene, kept by the game
 		var sfx = Sfx();
 		var eff = Effects();
 		var ch = Character();

@@ -16,7 +16,6 @@ public class DressTest : GameTest
 
 	static Dress Build()
 	{
-		Make<MyAdsManager>("Ads");
 		var sfx = Sfx();
 		var fx = Effects();
 		fx.effs[0].SetActive(true);

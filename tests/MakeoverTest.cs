@@ -13,7 +13,6 @@ public class MakeoverTest : GameTest
 	// The comb GUI (comb at -3,0), a loose hair at (3,2), the makeup GUI and the dress GUI with four groups.
 	static DrapLuoc Salon()
 	{
-		Make<MyAdsManager>("Ads");
 		var sfx = Sfx();
 		var zoom = Make<Animator>("Zoom");
 		Make<SpriteRenderer>("Tocroi", s => Box(s), null, 3, 2);
@@ -77,7 +76,6 @@ public class MakeoverTest : GameTest
 	// at (0,3) and four stitch marks at y -2.
 	static DrapKimkhau Sewing()
 	{
-		Make<MyAdsManager>("Ads");
 		var sfx = Sfx();
 		var gui = Gui("GuiNeedle", null, true);
 		var lay = Make<LayoutVaao>("Layout", l => l.gameObject.AddComponent<TweenManager>().TimeMove = 0.5f, null, 0, -10, false);

@@ -8,7 +8,6 @@ public class ShoppingTest : GameTest
 	// camera stops 10 apart with the trolley below the camera, and 24 items on four shelves (item i has index 23-i).
 	static (Lv7_PopupManager, lv7_ShopControl, Transform) Shop()
 	{
-		Make<MyAdsManager>("Ads");
 		Sfx();
 		var ch = Go("Char");
 		var cam = Camera.main.gameObject.AddComponent<lv7_CameraMove>();

@@ -5,9 +5,6 @@ using Xunit;
 
 public abstract class LevelTest : GameTest
 {
-	// The ad manager the game's first scene makes.
-	protected LevelTest() => Make<MyAdsManager>("Ads");
-
 	protected static readonly Vector3 L = new Vector3(-3, 0), C = Vector3.zero, R = new Vector3(3, 0), K = new Vector3(-3, 2);
 
 	// A message a scene or an animation sends to an active object.

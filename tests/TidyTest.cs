@@ -18,7 +18,6 @@ public class TidyTest : GameTest
 
 	static Room Build(int clothes, int rubbish)
 	{
-		Make<MyAdsManager>("Ads");
 		var s = new Room { ch = Character(), bin = Make<Animator>("Bin", null, null, 2, -0.5f).gameObject, gui = Go("GUILaudon") };
 		SoundEffect sfx = Sfx();
 		var fx = Effects();
@@ -116,7 +115,6 @@ public class TidyTest : GameTest
 
 	static ClearMatla Scrub(int r, bool finishGr, bool draw = false)
 	{
-		Make<MyAdsManager>("Ads");
 		Sfx();
 		var gr = Make<Paint>("Dirt", p =>
 		{

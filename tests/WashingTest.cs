@@ -37,7 +37,6 @@ public class WashingTest : GameTest
 	static Lv Level()
 	{
 		var L = new Lv();
-		Make<MyAdsManager>("Ads"); // made by the opening scene, kept by the game
 		var sfx = Sfx();
 		var eff = Effects();
 		var ch = Character();
