@@ -8,11 +8,11 @@ public abstract class LevelTest : GameTest
 	protected static readonly Vector3 L = new Vector3(-3, 0), C = Vector3.zero, R = new Vector3(3, 0), K = new Vector3(-3, 2);
 
 	// A message a scene or an animation sends to an active object.
-	protected static void M(string o, string m) => F(o).SendMessage(m);
+	protected static void Send(string o, string m) => Find(o).SendMessage(m);
 
-	protected static GameObject F(string n) => GameObject.Find(n);
+	protected static GameObject Find(string n) => GameObject.Find(n);
 
-	protected static void W(float s) => Engine.Run(s);
+	protected static void Wait(float s) => Engine.Run(s);
 
 	protected static GameObject On(string n, GameObject p = null, float x = 0, float y = 0)
 	{
@@ -21,11 +21,11 @@ public abstract class LevelTest : GameTest
 		return g;
 	}
 
-	protected static T MA<T>(string n, Action<T> f, GameObject p = null, float x = 0, float y = 0, bool a = true) where T : Component
+	protected static T Animated<T>(string n, Action<T> f, GameObject p = null, float x = 0, float y = 0, bool a = true) where T : Component
 		=> Make<T>(n, t => { t.gameObject.AddComponent<Animator>(); f(t); }, p, x, y, a);
 
 	// A draggable item, hidden until something shows it; a waiting one has its collider off until it is made active.
-	protected static T D<T>(string n, Action<T> f, GameObject p = null, float x = -3, bool wait = false) where T : Component
+	protected static T Draggable<T>(string n, Action<T> f, GameObject p = null, float x = -3, bool wait = false) where T : Component
 		=> Make<T>(n, t =>
 		{
 			t.gameObject.AddComponent<DrapItem>();
@@ -61,34 +61,34 @@ public class SmoothieTest : LevelTest
 			p.PopupBeptruong1 = p.PopupBeptruong2 = p.gameObject.AddComponent<Animator>();
 			(p.charcontrol, p.ItemManager, p.chamdiemCtrl) = (ch, im.gameObject, cd);
 		});
-		var cup2 = MA<Coc2>("Coc2", c => { Box(c); c.effManager = e; c.charcontrol = ch; c.itemManager = im; }, null, 0, 0, false);
+		var cup2 = Animated<Coc2>("Coc2", c => { Box(c); c.effManager = e; c.charcontrol = ch; c.itemManager = im; }, null, 0, 0, false);
 		var t = cup2.GetComponent<Collider2D>();
-		var batda = D<DrapBatda>("Batda", null);
-		var cup1 = MA<lv8_coc1>("Coc1", c => { Box(c); (c.Batda, c.Coc2, c.soundplay, c.effManager, c.charcontrol, c.itemManager) = (batda.gameObject, cup2.gameObject, s, e, ch, im); }, null, 0, 0, false);
+		var batda = Draggable<DrapBatda>("Batda", null);
+		var cup1 = Animated<lv8_coc1>("Coc1", c => { Box(c); (c.Batda, c.Coc2, c.soundplay, c.effManager, c.charcontrol, c.itemManager) = (batda.gameObject, cup2.gameObject, s, e, ch, im); }, null, 0, 0, false);
 		batda.Target = cup1.gameObject;
 		var g = new GameObject[5];
 		for (int i = 1; i < 5; i++)
 			g[i] = Go("Gr" + i).AddComponent<TweenManager>().gameObject;
-		var st = D<DrapDautay>("Cut", d => { d.Target = t; d.DautaytrongCoc = Go("In1"); d.charcontrol = ch; d.effmanager = e; d.itemmanager = im; }, g[1], -3, true);
-		var dt = MA<Dautay>("Fruit", d => { d.Dautay2 = st.gameObject; d.soundplay = s; d.effmanager = e; d.Dao = Go("Dao"); }, g[1], -3);
-		MA<CatDautay>("Knife", k => { Box(k); k.Dautay = dt.gameObject; k.myHelp = Go("H"); }, g[1], -3, 2);
+		var st = Draggable<DrapDautay>("Cut", d => { d.Target = t; d.DautaytrongCoc = Go("In1"); d.charcontrol = ch; d.effmanager = e; d.itemmanager = im; }, g[1], -3, true);
+		var dt = Animated<Dautay>("Fruit", d => { d.Dautay2 = st.gameObject; d.soundplay = s; d.effmanager = e; d.Dao = Go("Dao"); }, g[1], -3);
+		Animated<CatDautay>("Knife", k => { Box(k); k.Dautay = dt.gameObject; k.myHelp = Go("H"); }, g[1], -3, 2);
 		// The next three fruits: cut, then dropped in the cup.
 		void Fruit<T>(int i) where T : Component
 		{
-			var cut = D<T>("Cut", f => { dynamic d = f; d.Target = t; d.FruitDone = Go("In" + i); d.charcontrol = ch; d.effmanager = e; d.itemmanager = im; }, g[i], -3, true);
-			var fr = MA<GotTraicay2>("Fruit", f => { f.FruitCut = cut.gameObject; f.soundplay = s; f.effmanager = e; }, g[i], -3);
-			MA<CutFruit>("Knife", k => { Box(k); k.Fruit = fr.gameObject; k.myHelp = Go("H"); }, g[i], -3, 2);
+			var cut = Draggable<T>("Cut", f => { dynamic d = f; d.Target = t; d.FruitDone = Go("In" + i); d.charcontrol = ch; d.effmanager = e; d.itemmanager = im; }, g[i], -3, true);
+			var fr = Animated<GotTraicay2>("Fruit", f => { f.FruitCut = cut.gameObject; f.soundplay = s; f.effmanager = e; }, g[i], -3);
+			Animated<CutFruit>("Knife", k => { Box(k); k.Fruit = fr.gameObject; k.myHelp = Go("H"); }, g[i], -3, 2);
 		}
 		Fruit<DrapFruit2>(2);
 		Fruit<DrapFruit3>(3);
 		Fruit<DrapFruit4>(4);
-		var ms = MA<lv8_Maysaysinhto>("Maysay", m => { Box(m); m.Coc = Go("X"); m.effManager = e; m.charcontrol = ch; m.itemManager = im; m.audiorun = Clip(); }, null, 3, 0, false);
+		var ms = Animated<lv8_Maysaysinhto>("Maysay", m => { Box(m); m.Coc = Go("X"); m.effManager = e; m.charcontrol = ch; m.itemManager = im; m.audiorun = Clip(); }, null, 3, 0, false);
 		ms.Tayquay = Make<Tayquay>("Crank", c => { Box(c).enabled = false; c.gameObject.AddComponent<ActiveToPlay>(); c.myHelp = Go("H"); c.maysay = ms; }, ms.gameObject, 0, 2).gameObject;
-		cup2.milk = D<DrapMilk>("Milk", m => m.Target = cup2.gameObject).gameObject;
-		cup2.Coc3 = D<DrapCoc3>("Coc3", d => { d.Target = ms.GetComponent<Collider2D>(); d.soundplay = s; d.effManager = e; d.maysay = ms; }, null, 0).gameObject;
+		cup2.milk = Draggable<DrapMilk>("Milk", m => m.Target = cup2.gameObject).gameObject;
+		cup2.Coc3 = Draggable<DrapCoc3>("Coc3", d => { d.Target = ms.GetComponent<Collider2D>(); d.soundplay = s; d.effManager = e; d.maysay = ms; }, null, 0).gameObject;
 		var done = Go("Done", null, 3);
 		done.AddComponent<TweenManager>();
-		D<DoNuocTraicayVoCoc>("Jug", null, done, 0).gameObject.SetActive(true);
+		Draggable<DoNuocTraicayVoCoc>("Jug", null, done, 0).gameObject.SetActive(true);
 		var ui = Go("UI");
 		ui.AddComponent<TweenManager>();
 		(im.Coc1, im.Batda, im.GrGotTraicay1, im.GrGotTraicay2, im.GrGotTraicay3, im.GrGotTraicay4) = (cup1.gameObject, batda.gameObject, g[1], g[2], g[3], g[4]);
@@ -104,7 +104,7 @@ public class SmoothieTest : LevelTest
 		for (int i = 0; i < 2; i++)
 		{
 			var dc = deco[i] = Go("Deco" + i).AddComponent<TweenManager>().gameObject;
-			man.cockem[i] = MA<CocKem>("Cup" + i, c =>
+			man.cockem[i] = Animated<CocKem>("Cup" + i, c =>
 			{
 				Box(c).tag = "CocKemTarget";
 				(c.BinhnuocTraicay, c.CocKemTrangtri, c.charcontrol, c.effManager, c.Maysay, c.grkemManager) = (Go("B"), dc, ch, e, done, man);
@@ -117,7 +117,7 @@ public class SmoothieTest : LevelTest
 			var tg = On("Tg" + j, deco[1], 0, 2 - 4 * j);
 			tg.AddComponent<SpriteRenderer>();
 			var box = Box(tg.transform);
-			tm.ItemCoc[j] = D<TrangtriCoc>("Dec", d =>
+			tm.ItemCoc[j] = Draggable<TrangtriCoc>("Dec", d =>
 			{
 				d.gameObject.AddComponent<SpriteRenderer>().sprite = NewSprite();
 				(d.Target, d.soundplay, d.effManager, d.charcontrol, d.Manager) = (box, s, e, ch, tm);
@@ -132,35 +132,35 @@ public class SmoothieTest : LevelTest
 	{
 		Level8();
 		Engine.Frame(0.02f);
-		M("Pop", "PlayAudioIntro_1");
-		W(1.6f);
-		Assert.True(F("Char").GetComponent<CharControl>().enabled);
-		Assert.Null(F("P1"));
+		Send("Pop", "PlayAudioIntro_1");
+		Wait(1.6f);
+		Assert.True(Find("Char").GetComponent<CharControl>().enabled);
+		Assert.Null(Find("P1"));
 		Drag(L, C);
-		M("Coc1", "Done");
-		W(1.1f);
+		Send("Coc1", "Done");
+		Wait(1.1f);
 		for (int k = 1; k < 5; k++)
 		{
 			Click(K);
-			M("Fruit", "Done");
+			Send("Fruit", "Done");
 			Drag(L, C);
-			W(3.6f);
-			Assert.Null(F("Gr" + k));
+			Wait(3.6f);
+			Assert.Null(Find("Gr" + k));
 		}
 		Drag(L, C);
-		M("Coc2", "Done");
-		W(3.6f);
-		Assert.Null(F("Milk"));
+		Send("Coc2", "Done");
+		Wait(3.6f);
+		Assert.Null(Find("Milk"));
 		Drag(C, R);
-		W(1.1f);
+		Wait(1.1f);
 		Click(new Vector3(3, 2));
-		var blender = F("Maysay");
+		var blender = Find("Maysay");
 		Assert.True(blender.GetComponent<AudioSource>().isPlaying);
-		M("Maysay", "DoneAction");
-		W(2.6f);
-		Assert.True(blender == null && F("Jug") != null && F("Pick1") != null);
+		Send("Maysay", "DoneAction");
+		Wait(2.6f);
+		Assert.True(blender == null && Find("Jug") != null && Find("Pick1") != null);
 		for (int k = 1; k < 5; k++)
-			Assert.NotNull(F("In" + k));
+			Assert.NotNull(Find("In" + k));
 	}
 
 	[Fact]
@@ -169,40 +169,40 @@ public class SmoothieTest : LevelTest
 		var (ui, done) = Level8();
 		ui.SetActive(true);
 		done.SetActive(true);
-		M("Pick1", "Select");
+		Send("Pick1", "Select");
 		Engine.Frame(0.02f);
-		Assert.Null(F("UI"));
+		Assert.Null(Find("UI"));
 		Drag(R, C);
-		M("Cup1", "Done");
-		W(2.6f);
-		Assert.True(F("D2") != null && F("Done") == null);
-		M("TM", "ShowRoot");
-		W(1.1f);
+		Send("Cup1", "Done");
+		Wait(2.6f);
+		Assert.True(Find("D2") != null && Find("Done") == null);
+		Send("TM", "ShowRoot");
+		Wait(1.1f);
 		// One decoration takes the sound branch, the other the smile.
 		UnityEngine.Random.InitState(1);
-		var sfx = F("BGScreen").GetComponent<AudioSource>();
-		var face = F("Char").GetComponent<Animator>();
+		var sfx = Find("BGScreen").GetComponent<AudioSource>();
+		var face = Find("Char").GetComponent<Animator>();
 		Drag(L, new Vector3(0, 2));
 		Assert.True(sfx.isPlaying && face.GetInteger("state") == 0);
-		W(2.1f);
+		Wait(2.1f);
 		Drag(L, new Vector3(0, -2));
 		Assert.True(!sfx.isPlaying && face.GetInteger("state") == 1);
-		Assert.NotNull(F("Tg1").GetComponent<SpriteRenderer>().sprite);
-		W(2.1f);
-		Assert.Null(F("TM"));
-		M("Close", "Close1");
-		W(1.3f);
-		Assert.Null(F("Fade"));
-		M("Close", "Close2");
-		W(2.3f);
+		Assert.NotNull(Find("Tg1").GetComponent<SpriteRenderer>().sprite);
+		Wait(2.1f);
+		Assert.Null(Find("TM"));
+		Send("Close", "Close1");
+		Wait(1.3f);
+		Assert.Null(Find("Fade"));
+		Send("Close", "Close2");
+		Wait(2.3f);
 		Assert.Equal(new Vector3(9, 0, -30), Camera.main.transform.position);
-		var cup = F("Deco1").transform;
+		var cup = Find("Deco1").transform;
 		Assert.True(cup.parent.name == "Score" && cup.localPosition == new Vector3(1, 2));
-		M("Pop", "ShowPopUp2");
-		M("Pop", "PlayAudioIntro_2");
-		W(1.6f);
-		Assert.NotNull(F("HS"));
-		W(2.1f);
-		Assert.NotNull(F("Win"));
+		Send("Pop", "ShowPopUp2");
+		Send("Pop", "PlayAudioIntro_2");
+		Wait(1.6f);
+		Assert.NotNull(Find("HS"));
+		Wait(2.1f);
+		Assert.NotNull(Find("Win"));
 	}
 }

@@ -23,7 +23,7 @@ public class SoupTest : LevelTest
 			b.DaoAction.AddComponent<Animator>();
 			(b.effManager, b.soundplay, b.charcontrol, b.Control) = (e, s, ch, ctl);
 		}, gr1);
-		board.DaoItem = MA<lv10_pressdao>("Knife", k => { Box(k); k.myHelp = Go("H"); k.ChuanbinguyenlieuCtrl = board; k.gameObject.AddComponent<TweenManager>(); }, gr1, -3, 2).gameObject;
+		board.DaoItem = Animated<lv10_pressdao>("Knife", k => { Box(k); k.myHelp = Go("H"); k.ChuanbinguyenlieuCtrl = board; k.gameObject.AddComponent<TweenManager>(); }, gr1, -3, 2).gameObject;
 		board.DiaDungNguyenlieuDone = Make<lv10_Diadungnguyenlieu>("Plate", p =>
 		{
 			p.gameObject.AddComponent<TweenManager>().posNew = new Vector3(2, 0);
@@ -37,7 +37,7 @@ public class SoupTest : LevelTest
 		GameObject Item<T>(Action<T> f) where T : Component
 		{
 			var a = Make<T>("Act", t => { dynamic d = t; d.soundplay = s; d.effManager = e; d.charcontrol = ch; d.controlGr2 = g; f(t); }, gr2, 0, 0, false);
-			return D<lv10_DrapNguyenlieuNauSoup>("It" + n++, i => { Go("c", i.gameObject); i.Target = pot; i.MyAction = a.gameObject; }, gr2).gameObject;
+			return Draggable<lv10_DrapNguyenlieuNauSoup>("It" + n++, i => { Go("c", i.gameObject); i.Target = pot; i.MyAction = a.gameObject; }, gr2).gameObject;
 		}
 		g.Bep = Go("Bep", gr2).AddComponent<TweenManager>().gameObject;
 		g.Dauan = Item<lv10_ActionDoDauan>(a => a.DauanTrenChao = Go("Oil"));
@@ -52,8 +52,8 @@ public class SoupTest : LevelTest
 		(g.EffSmoke, g.FoodDone, g.FoodBefore, g.Popup3, g.charcontrol) = (Go("Smoke"), Go("Soup"), On("Before", gr2), Go("P3"), ch);
 		g.BatDungDoanchin = Go("Bowl").AddComponent<TweenManager>().gameObject;
 		g.Bangdiem = new[] { Go("S0"), Go("S1"), Go("S2") };
-		var ani = MA<lv10_Chao>("Ani", c => { c.food = Go("Food"); c.ChaoInBep = Go("InBep"); c.charcontrol = ch; c.effManager = e; c.control = g; }, gr2, 0, 0, false);
-		g.ChaoActive = MA<lv10_PressChao>("Chao", c =>
+		var ani = Animated<lv10_Chao>("Ani", c => { c.food = Go("Food"); c.ChaoInBep = Go("InBep"); c.charcontrol = ch; c.effManager = e; c.control = g; }, gr2, 0, 0, false);
+		g.ChaoActive = Animated<lv10_PressChao>("Chao", c =>
 		{
 			Box(c).enabled = false;
 			c.gameObject.AddComponent<ActiveToPlay>();
@@ -66,26 +66,26 @@ public class SoupTest : LevelTest
 	{
 		Level10();
 		Engine.Frame(0.02f);
-		M("Board", "Show");
+		Send("Board", "Show");
 		UnityEngine.Random.InitState(1);
-		var sfx = F("BGScreen").GetComponent<AudioSource>();
-		var face = F("Char").GetComponent<Animator>();
+		var sfx = Find("BGScreen").GetComponent<AudioSource>();
+		var face = Find("Char").GetComponent<Animator>();
 		for (int i = 0; i < 2; i++)
 		{
-			var ing = F("Ing" + i);
+			var ing = Find("Ing" + i);
 			Assert.NotNull(ing);
 			Click(K);
-			Assert.True(F("Cutting") != null && F("Knife") == null);
-			W(3f);
-			Assert.True(F("Knife") != null && F("Plate") != null);
+			Assert.True(Find("Cutting") != null && Find("Knife") == null);
+			Wait(3f);
+			Assert.True(Find("Knife") != null && Find("Plate") != null);
 			// The first cut takes the smile branch, the second the sound.
 			Assert.True(i == 0 ? face.GetInteger("state") == 1 && !sfx.isPlaying : face.GetInteger("state") == 0 && sfx.isPlaying);
-			W(4.1f);
-			Assert.True(ing == null && F("Plate") == null);
+			Wait(4.1f);
+			Assert.True(ing == null && Find("Plate") == null);
 		}
-		Assert.Null(F("Knife"));
-		W(1.1f);
-		Assert.True(F("G2") != null && F("Gr1") == null);
+		Assert.Null(Find("Knife"));
+		Wait(1.1f);
+		Assert.True(Find("G2") != null && Find("Gr1") == null);
 	}
 
 	[Fact]
@@ -93,28 +93,28 @@ public class SoupTest : LevelTest
 	{
 		Level10();
 		Engine.Frame(0.02f);
-		M("Ctl", "ShowGr2");
+		Send("Ctl", "ShowGr2");
 		Engine.Frame(0.02f);
-		M("G2", "ShowDauan");
+		Send("G2", "ShowDauan");
 		UnityEngine.Random.InitState(1);
 		for (int i = 0; i < 11; i++)
 		{
-			Assert.NotNull(F("It" + i));
+			Assert.NotNull(Find("It" + i));
 			Drag(L, C);
-			M("Act", "DoneAction");
-			W(6.1f);
+			Send("Act", "DoneAction");
+			Wait(6.1f);
 		}
-		W(1f);
-		Assert.True(F("Soup") != null && F("Before") == null && F("Bowl") != null);
-		M("G2", "ActiveChaoToPress");
+		Wait(1f);
+		Assert.True(Find("Soup") != null && Find("Before") == null && Find("Bowl") != null);
+		Send("G2", "ActiveChaoToPress");
 		Click(R);
-		Assert.Null(F("Soup"));
-		M("Ani", "ShowFood");
-		M("Ani", "Done");
-		W(1.6f);
-		Assert.True(F("S0") != null && F("S1") != null && F("S2") != null && F("P3") == null);
-		Assert.True(F("Char").GetComponent<AudioSource>().isPlaying);
-		W(2.5f);
-		Assert.NotNull(F("P3"));
+		Assert.Null(Find("Soup"));
+		Send("Ani", "ShowFood");
+		Send("Ani", "Done");
+		Wait(1.6f);
+		Assert.True(Find("S0") != null && Find("S1") != null && Find("S2") != null && Find("P3") == null);
+		Assert.True(Find("Char").GetComponent<AudioSource>().isPlaying);
+		Wait(2.5f);
+		Assert.NotNull(Find("P3"));
 	}
 }
