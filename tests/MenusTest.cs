@@ -9,8 +9,6 @@ using Xunit;
 
 public class MenusTest : GameTest
 {
-	// The opening scene's ads object has made the banner before any menu runs.
-
 	static Vector3 At(float x, float y = 0) => new Vector3(x, y, 0);
 	static int Pref(string key) => PlayerPrefs.GetInt(key);
 
