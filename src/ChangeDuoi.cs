@@ -39,6 +39,7 @@ public class ChangeDuoi : MonoBehaviour {
 			obj.SetActive(false);
 		}
 		imgs[IndexDefault].SetActive(true);
+		index=IndexDefault;
 		PlayerPrefs.SetInt(gameObject.name,IndexDefault);
 	}
 
@@ -53,6 +54,7 @@ public class ChangeDuoi : MonoBehaviour {
 			obj.SetActive(false);
 		}
 		imgs[indexTmp].SetActive(true);
+		index=indexTmp;
 		PlayerPrefs.SetInt(gameObject.name,indexTmp);
 		if(imgs[indexTmp]!=null){
 			if(SoundEff!=null){

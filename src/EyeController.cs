@@ -12,7 +12,9 @@ public class EyeController : MonoBehaviour {
 	void Update () {
 		Vector3 pos = Camera.main.ScreenToWorldPoint(Input.mousePosition);
 		pos.z = 0f;
-		Vector3 r = pos - center;
+		transform.localPosition = center;
+		Vector3 r = pos - transform.position;
+		r.z = 0f;
 		r /= r.magnitude;
 		r *= 0.03f;
 		transform.localPosition = center + r;

@@ -45,6 +45,7 @@ public class ItemManager : MonoBehaviour {
 
 		render=GetComponent<SpriteRenderer>();
 		render.enabled=true;
+		index = IndexDefault;
 		render.sprite=imgs [IndexDefault];
 		PlayerPrefs.SetInt (this.gameObject.name, IndexDefault);
 		if(ChildOJ!=null)

@@ -5,7 +5,7 @@ public class TweenSrollEff_LevelChoose : MonoBehaviour {
 	public float[] TimeMove;
 
 	void Awake () {
-		int lvRef = PlayerPrefs.GetInt ("IsPlayGameNext");
+		int lvRef = PlayerPrefs.GetInt ("IsPlayGameNext", 1);
 		GetComponent<TweenScrollEff> ().Target = Target [lvRef-1];
 		GetComponent<TweenScrollEff> ().TimeSroll = TimeMove [lvRef-1];
 	}

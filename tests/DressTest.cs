@@ -119,14 +119,20 @@ public class DressTest : GameTest
 		d.tail.SendMessage("AutoChange");
 		TailShown(d, 0);
 		d.tail.ChangeItem(1);
+		d.tail.SendMessage("AutoChange");
+		TailShown(d, 2);
 		Application.LoadLevel("Dress");
 		Engine.Frame(0.02f);
 		d = Build();
 		Shown(d.hair, 1);
-		TailShown(d, 1);
+		TailShown(d, 2);
 		d.hair.SendMessage("ChangeSpriteDefault");
 		d.tail.SendMessage("ChangeSpriteDefault");
 		Shown(d.hair, 0);
 		TailShown(d, 0);
+		d.hair.SendMessage("AutoChange");
+		d.tail.SendMessage("AutoChange");
+		Shown(d.hair, 1);
+		TailShown(d, 1);
 	}
 }

@@ -122,9 +122,29 @@ public class MenusTest : GameTest
 		Assert.Equal(1, Pref("IsPlayGameNext"));
 	}
 
+	// The level list scrolls to the target of the level saved as next: level 1's in 1 s, level 2's in 2 s.
+	static void ScrollsTo(int level)
+	{
+		var targets = new[] { Go("Target1", null, 0, 5).transform, Go("Target2", null, 0, 9).transform };
+		var list = Make<TweenScrollEff>("List", s =>
+		{
+			var l = s.gameObject.AddComponent<TweenSrollEff_LevelChoose>();
+			l.Target = targets;
+			l.TimeMove = new[] { 1f, 2f };
+		});
+		Engine.Run(level - 0.1f);
+		Assert.NotEqual(targets[level - 1].position, list.transform.position);
+		Engine.Run(0.2f);
+		Assert.Equal(targets[level - 1].position, list.transform.position);
+	}
+
 	[Fact]
 	public void LevelSelectLightsUnlockedLevelsAndScrollsToTheNextOne()
 	{
+		// A first visit on a fresh install: Home's Play, with nothing saved yet.
+		Home();
+		Press(-4);
+		ScrollsTo(1);
 		PlayerPrefs.SetInt("UnlockLevel2", 1);
 		PlayerPrefs.SetInt("IsPlayGameNext", 2);
 		var lit = NewSprite();
@@ -145,17 +165,7 @@ public class MenusTest : GameTest
 			Assert.Equal((on, on, on ? lit : null, on ? new Color(1, 1, 1, 1) : grey),
 				(c.GetComponent<Collider2D>().enabled, c.GetComponent<RandomEffButton>().enabled, r.sprite, r.color));
 		}
-		var targets = new[] { Go("Target1", null, 0, 5).transform, Go("Target2", null, 0, 9).transform };
-		var list = Make<TweenScrollEff>("List", s =>
-		{
-			var l = s.gameObject.AddComponent<TweenSrollEff_LevelChoose>();
-			l.Target = targets;
-			l.TimeMove = new[] { 1f, 2f };
-		});
-		Engine.Run(1.9f);
-		Assert.NotEqual(targets[1].position, list.transform.position);
-		Engine.Run(0.2f);
-		Assert.Equal(targets[1].position, list.transform.position);
+		ScrollsTo(2);
 	}
 
 	// Runs some seconds; returns the largest scale and lift the object reached.
@@ -501,8 +511,11 @@ public class MenusTest : GameTest
 		Assert.Equal(2, anim.GetInteger("state"));
 		c.Holding();
 		Assert.Equal(3, anim.GetInteger("state"));
-		var pupil = Make<EyeController>("Pupil", null, null, 1, 1).transform;
-		foreach (var (to, seen) in new[] { (At(4, 1), At(1.03f, 1)), (At(1, -3), At(1, 0.97f)) })
+		var face = Go("Face");
+		face.transform.position = new Vector3(4, 2, -1);
+		face.SetActive(true);
+		var pupil = Make<EyeController>("Pupil", null, face, 1, 1).transform;
+		foreach (var (to, seen) in new[] { (At(0, 3), At(0.97f, 1)), (At(5, -3), At(1, 0.97f)) })
 		{
 			Engine.MoveTo(to);
 			Engine.Frame(0.02f);

@@ -49,7 +49,7 @@ namespace UnityEngine
 		static Dictionary<string, int> Prefs => prefs ??= File.Exists(FileName)
 			? File.ReadAllLines(FileName).Select(l => l.Split('\t')).ToDictionary(p => p[0], p => int.Parse(p[1]))
 			: new Dictionary<string, int>();
-		public static int GetInt(string key) => Prefs.TryGetValue(key, out int value) ? value : 0;
+		public static int GetInt(string key, int defaultValue = 0) => Prefs.TryGetValue(key, out int value) ? value : defaultValue;
 		public static void SetInt(string key, int value) => Prefs[key] = value;
 		internal static void Save() => File.WriteAllLines(FileName, Prefs.Select(p => p.Key + "\t" + p.Value));
 		internal static void Clear() => prefs = new Dictionary<string, int>();
