@@ -26,6 +26,7 @@ public class Bus : MonoBehaviour {
 		if(IsReset){
 			PlayerPrefs.SetInt("IsMoveNext",0);
 			PlayerPrefs.SetInt("IndexBeginMove",0);
+			IndexBeginMove=0;
 		}
 		if(PlayerPrefs.GetInt("IsMoveNext")==0){
 			transform.position=_PosMark[IndexBeginMove]._myTransform.position;

@@ -37,6 +37,10 @@ public class Capture : MonoBehaviour {
 			GameObject.Find("BGScreen").GetComponent<SoundEffect>().PlayAudioCap();
 		camera.cullingMask=-1;
 		camera.targetTexture=renderTexture;
+		if(screenShot!=null){
+			Destroy(imgKhunghinh.sprite);
+			Destroy(screenShot);
+		}
 		screenShot=new Texture2D(renderTexture.width,renderTexture.height,TextureFormat.RGB24,false);
 		camera.Render();
 		RenderTexture.active=renderTexture;
@@ -58,7 +62,8 @@ public class Capture : MonoBehaviour {
 		}
 		Khunghinh.SetActive(false);
 		byte[] bytes=screenShot.EncodeToPNG();
-		string filename="/mnt/sdcard/Restaurant Cooking Challenge"+System.DateTime.Now.ToString("hhmmssMMddyyyy")+".png";
+		string folder=System.IO.Directory.Exists("/mnt/sdcard")?"/mnt/sdcard":Application.persistentDataPath;
+		string filename=folder+"/Restaurant Cooking Challenge"+System.DateTime.Now.ToString("hhmmssMMddyyyy")+".png";
 		System.IO.File.WriteAllBytes(filename,bytes);
 
 	}

@@ -16,7 +16,7 @@ public class ChangeDuoi : MonoBehaviour {
 
 
 	void Awake(){
-		if(CheckSpriteAwake && PlayerPrefs.GetInt(gameObject.name)>=0 && PlayerPrefs.GetInt(gameObject.name)!=IndexDefault){
+		if(CheckSpriteAwake && PlayerPrefs.GetInt(gameObject.name)>=0 && PlayerPrefs.GetInt(gameObject.name,IndexDefault)!=IndexDefault){
 			if(imgs[PlayerPrefs.GetInt(gameObject.name)]!=null){
 				index=PlayerPrefs.GetInt(gameObject.name);
 				foreach(GameObject obj in imgs){

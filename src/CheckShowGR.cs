@@ -26,7 +26,9 @@ public class CheckShowGR : MonoBehaviour {
 	}
 	public void CloseAllGr(){
 		gr_active.SetActive(false);
-		myIcon.transform.localScale=new Vector3(1,1,1);
+		if(myIcon!=null){
+			myIcon.transform.localScale=new Vector3(1,1,1);
+		}
 	}
 	#endregion
 }

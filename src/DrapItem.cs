@@ -276,7 +276,7 @@ public class DrapItem : MonoBehaviour {
 		BackupLayer();
 
 		if(GrButtonSetting != null)
-			GrButtonSetting.SetActive(false);
+			GrButtonSetting.SetActive(true);
 		if(Shadow != null)
 			Shadow.SetActive(true);
 

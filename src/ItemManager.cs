@@ -12,7 +12,7 @@ public class ItemManager : MonoBehaviour {
 	public int index;
 	void Awake () {
 		if (CheckSpriteAwake) {
-			if(PlayerPrefs.GetInt(this.gameObject.name)>=0 && PlayerPrefs.GetInt(this.gameObject.name)!=IndexDefault &&  imgs[PlayerPrefs.GetInt(this.gameObject.name)]!=null)
+			if(PlayerPrefs.GetInt(this.gameObject.name)>=0 && PlayerPrefs.GetInt(this.gameObject.name,IndexDefault)!=IndexDefault &&  imgs[PlayerPrefs.GetInt(this.gameObject.name)]!=null)
 			{
 				index=PlayerPrefs.GetInt(this.gameObject.name);
 				render=GetComponent<SpriteRenderer>();

@@ -77,11 +77,11 @@ public class MyAdsManager : MonoBehaviour {
 			return;
 		}
 	
-		numAdsShow++;
 		if (Application.isEditor) {
 			return;
 		}
 		if (interstitial.IsLoaded ()) {
+			numAdsShow++;
 			interstitial.Show();
 			interstitial = new InterstitialAd (INTERSTITITALID);
 			AdRequest requestTmp = new AdRequest.Builder().Build();

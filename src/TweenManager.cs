@@ -51,6 +51,6 @@ public class TweenManager : MonoBehaviour {
 	}
 
 	public void SetPositionDefault () {
-		transform.position = posDf;
+		transform.localPosition = posDf;
 	}
 }

@@ -237,7 +237,8 @@ public class CareTest : GameTest
 		var next = Next();
 		var lashes = new[] { -1, 1 }.Select(x => Make<SpriteRenderer>("Longmayroi", s => Box(s, .3f, .3f), null, x, 2)).ToArray();
 		Make<SpriteRenderer>("Lashline", s => { Box(s, 3, .2f); s.tag = "longmay"; }, null, 0, 2);
-		var tool = Tool<ActiveToPlay>(0, null, true);
+		var settings = Go("Settings");
+		var tool = Tool<ActiveToPlay>(0, t => t.GetComponent<DrapItem>().GrButtonSetting = settings, true);
 		var tip = Tip<CreatEffLongmay>(tool, c => { c.effParticles = new GameObject("Spark"); c.NextItem = next; c.eff = Go("Shine"); c.Parent = tool.gameObject; });
 		Drag(Bar(0), new Vector3(-1, 1.2f, 0), false);
 		Assert.True(lashes[0] == null);
@@ -246,7 +247,7 @@ public class CareTest : GameTest
 		Assert.True(lashes[1] == null && Live("Spark(Clone)") && tip == null && On(next));
 		Up();
 		Engine.Run(1);
-		Assert.Equal(Bar(0), tool.transform.position);
+		Assert.Equal((Bar(0), true), (tool.transform.position, settings.activeSelf));
 	}
 
 	[Theory]

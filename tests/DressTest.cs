@@ -8,10 +8,11 @@ public class DressTest : GameTest
 
 	class Dress { public lv9_PopupManager pm; public GameObject[] pops, grs, shows, tails; public CharControl ch; public GameObject menu, canvas; public ItemManager hair, shoes; public ChangeDuoi tail; public ActiveToPlay next; }
 
-	static ItemManager Item(string name, GameObject parent, ItemManager child = null, SoundEffect sfx = null, EffDoneAction fx = null) => Make<ItemManager>(name, m =>
+	// A picker showing its default sprite, as its scene sets it.
+	static ItemManager Item(string name, GameObject parent, ItemManager child = null, SoundEffect sfx = null, EffDoneAction fx = null, int indexDefault = 0) => Make<ItemManager>(name, m =>
 	{
-		m.gameObject.AddComponent<SpriteRenderer>();
-		(m.imgs, m.ChildOJ, m.CheckSpriteAwake, m.SoundEff, m.EffManager) = (new[] { NewSprite(), NewSprite(), NewSprite() }, child, true, sfx, fx);
+		(m.imgs, m.ChildOJ, m.CheckSpriteAwake, m.SoundEff, m.EffManager, m.IndexDefault) = (new[] { NewSprite(), NewSprite(), NewSprite() }, child, true, sfx, fx, indexDefault);
+		m.gameObject.AddComponent<SpriteRenderer>().sprite = m.imgs[indexDefault];
 	}, parent);
 
 	static Dress Build()
@@ -78,6 +79,20 @@ public class DressTest : GameTest
 		Assert.True(d.next.GetComponent<Collider2D>().enabled);
 		Engine.Run(0.6f);
 		Assert.True(d.grs[0] == null);
+	}
+
+	[Fact]
+	public void PickersKeepTheirDefaultOnAFirstRun()
+	{
+		var tail = Go("Tail");
+		var tails = Enumerable.Range(0, 3).Select(i => Go("Tail" + i, tail)).ToArray();
+		tails[1].SetActive(true);
+		var picker = tail.AddComponent<ChangeDuoi>();
+		(picker.imgs, picker.CheckSpriteAwake, picker.IndexDefault) = (tails, true, 1);
+		tail.SetActive(true);
+		var hair = Item("Hair", null, null, null, null, 1);
+		Assert.Equal((false, true), (tails[0].activeSelf, tails[1].activeSelf));
+		Assert.Equal(hair.imgs[1], hair.GetComponent<SpriteRenderer>().sprite);
 	}
 
 	// The picker and its ChildOJ show sprite i, kept in PlayerPrefs under their names.

@@ -330,10 +330,10 @@ public class MenusTest : GameTest
 		Assert.Equal(10, MyAdsManager.GetNumAdsShow());
 	}
 
-	// The photo just saved (the code names the file by the time and date), checked and deleted.
+	// The photo just saved to /mnt/sdcard, or to the app's own folder where there is none (the code names the file by the time and date), checked and deleted.
 	static void Saved(DateTime since)
 	{
-		var file = new DirectoryInfo("/mnt/sdcard").GetFiles("*" + DateTime.Now.ToString("MMddyyyy") + ".png").OrderBy(f => f.LastWriteTime).Last();
+		var file = new DirectoryInfo(Directory.Exists("/mnt/sdcard") ? "/mnt/sdcard" : Application.persistentDataPath).GetFiles("*" + DateTime.Now.ToString("MMddyyyy") + ".png").OrderBy(f => f.LastWriteTime).Last();
 		Assert.True(file.LastWriteTime >= since);
 		Assert.Equal("PNG", System.Text.Encoding.ASCII.GetString(File.ReadAllBytes(file.FullName), 1, 3));
 		file.Delete();
@@ -466,10 +466,16 @@ public class MenusTest : GameTest
 		item.SendMessage("Active");
 		var anim = item.GetComponent<Animator>();
 		Assert.Equal((true, new Color(1, 1, 1, 1), true, true, 2), (help.activeSelf, item.GetComponent<SpriteRenderer>().color, item.GetComponent<Collider2D>().enabled, anim.enabled, anim.GetInteger("state")));
-		var panel = Make<TweenManager>("Panel", t => { t.posNew = At(0, 2); t.TimeMove = 0.5f; }, null, 0, -5);
+		var group = Go("Group", null, 3, 1);
+		group.SetActive(true);
+		var panel = Make<TweenManager>("Panel", t => { t.posNew = At(0, 2); t.TimeMove = 0.5f; }, group, 0, -5);
 		panel.MoveToNewPosition(false);
 		Engine.Run(0.6f);
 		Assert.Equal(At(0, 2), panel.transform.localPosition);
+		panel.SendMessage("SetPositionDefault");
+		Assert.Equal(At(0, -5), panel.transform.localPosition);
+		panel.MoveToNewPosition(false);
+		Engine.Run(0.6f);
 		panel.MoveBackPositionDefault(true);
 		Engine.Run(0.4f);
 		Assert.True(panel.transform.localPosition.y < 0);

@@ -30,6 +30,8 @@ namespace UnityEngine
 	public static class Application
 	{
 		public static bool isEditor => false;
+		// The app's own folder: the working directory, where PlayerPrefs keeps its file too.
+		public static string persistentDataPath => Directory.GetCurrentDirectory();
 		public static string loadedLevelName { get; internal set; }
 		// Takes effect at the end of the frame.
 		public static void LoadLevel(string name) => Engine.pendingLevel = name;
