@@ -46,8 +46,7 @@ public class Capture : MonoBehaviour {
 		RenderTexture.active=renderTexture;
 		screenShot.ReadPixels(new Rect(0,0,renderTexture.width,renderTexture.height),0,0);
 		screenShot.Apply();
-		Sprite tmp=Sprite.Create(screenShot,new Rect(0,0,screenShot.width,screenShot.height),new Vector2(0.5f,0.5f));
-		imgKhunghinh.sprite=tmp;
+		imgKhunghinh.sprite=Sprite.Create(screenShot,new Rect(0,0,screenShot.width,screenShot.height),new Vector2(0.5f,0.5f));
 		camera.targetTexture=null;
 		RenderTexture.active=null;
 		Khunghinh.SetActive(true);

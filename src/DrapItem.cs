@@ -189,8 +189,7 @@ public class DrapItem : MonoBehaviour {
 		if(DisableAnimatorWhenDrap)
 		{
 			GetComponent<Animator>().enabled = true;
-			int i = GetComponent<ActiveToPlay>().StateAnimatorActive;
-			GetComponent<Animator>().SetInteger("state",i);
+			GetComponent<Animator>().SetInteger("state",GetComponent<ActiveToPlay>().StateAnimatorActive);
 		}
 		if(!moving)
 		{

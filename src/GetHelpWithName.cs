@@ -17,8 +17,7 @@ public class GetHelpWithName : MonoBehaviour {
 	public void FindHelp()
 	{
 		if (GameObject.Find (nameTarget) != null) {
-			GameObject Tmp=GameObject.Find(nameTarget);
-			Tmp.transform.GetChild(0).gameObject.SetActive(true);
+			GameObject.Find(nameTarget).transform.GetChild(0).gameObject.SetActive(true);
 		}
 	}
 

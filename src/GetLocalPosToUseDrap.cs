@@ -9,7 +9,6 @@ public class GetLocalPosToUseDrap : MonoBehaviour {
 
 	public void GetLocal()
 	{
-		Vector3 tmp=transform.localPosition;
-		GetComponent<DrapItem> ().positionDefaultToUse = tmp;
+		GetComponent<DrapItem> ().positionDefaultToUse = transform.localPosition;
 	}
 }

@@ -70,7 +70,7 @@ public class GianControl : MonoBehaviour {
 	{
 		TotalLive++;
 		TotalInit++;
-		GameObject SpawnGame1 = Instantiate (Clone1, new Vector3(Clone1.transform.position.x, Clone1.transform.position.y,Clone1.transform.position.z), Quaternion.identity) as GameObject;
+		GameObject SpawnGame1 = Instantiate (Clone1, Clone1.transform.position, Quaternion.identity) as GameObject;
 		// Copying the name drops the "(Clone)" suffix Unity adds to instantiated objects.
 		SpawnGame1.gameObject.name = Clone1.name;
 		SpawnGame1.SetActive (true);
@@ -79,7 +79,7 @@ public class GianControl : MonoBehaviour {
 	{
 		TotalLive++;
 		TotalInit++;
-		GameObject SpawnGame2 = Instantiate (Clone2, new Vector3(Clone2.transform.position.x, Clone2.transform.position.y,Clone2.transform.position.z), Quaternion.identity) as GameObject;
+		GameObject SpawnGame2 = Instantiate (Clone2, Clone2.transform.position, Quaternion.identity) as GameObject;
 		SpawnGame2.gameObject.name = Clone2.name;
 		SpawnGame2.SetActive (true);
 	}

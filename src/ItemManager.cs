@@ -19,7 +19,7 @@ public class ItemManager : MonoBehaviour {
 				render.sprite=imgs[PlayerPrefs.GetInt(this.gameObject.name)];
 				if(ChildOJ!=null)
 				{
-					ChildOJ.GetComponent<ItemManager>().ChangeItem(index);
+					ChildOJ.ChangeItem(index);
 				}
 			}
 		}
@@ -53,7 +53,6 @@ public class ItemManager : MonoBehaviour {
 			ChildOJ.ChangeSpriteDefault();
 			
 		}
-		return;
 	}
 
 

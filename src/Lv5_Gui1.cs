@@ -68,7 +68,7 @@ public class Lv5_Gui1 : MonoBehaviour
 		guimain1.GetComponent<TweenManager> ().MoveBackPositionDefault (true);
 
 		TweenParms parms = new TweenParms ().Prop ("localScale", Vector3.zero).Prop ("rotation", new Vector3 (0, 0, 360), true);
-		HOTween.To (guimain2.transform, 1, parms).ApplyCallback (CallbackType.OnComplete, () => Done ());
+		HOTween.To (guimain2.transform, 1, parms).ApplyCallback (CallbackType.OnComplete, Done);
 
 	}
 	void Done ()

@@ -67,7 +67,7 @@ public class Paint : MonoBehaviour {
 			}
 		}
 
-		return (((float)count*100f/(float)CountPixels));
+		return count*100f/CountPixels;
 	}
 	
 	void Update()

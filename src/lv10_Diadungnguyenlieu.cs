@@ -55,8 +55,7 @@ public class lv10_Diadungnguyenlieu : MonoBehaviour {
 	public void DestroyChil()
 	{
 		chuanbinguyenlieuCtrl.Show ();
-		GameObject gtmp = transform.GetChild (0).gameObject;
-		Destroy (gtmp.gameObject);
+		Destroy (transform.GetChild (0).gameObject);
 		gameObject.SetActive (false);
 	}
 }

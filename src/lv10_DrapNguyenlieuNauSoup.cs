@@ -22,8 +22,7 @@ public class lv10_DrapNguyenlieuNauSoup : MonoBehaviour {
 			myDrap.StopMove (false);
 			MyAction.SetActive (true);
 			myDrap.SetPosDefault_NotMoveEff ();
-			GameObject gtmp = transform.GetChild (0).gameObject;
-			Destroy (gtmp);
+			Destroy (transform.GetChild (0).gameObject);
 			gameObject.SetActive (false);
 		}
 	}

@@ -81,8 +81,8 @@ public class lv7_ThinkControl : MonoBehaviour {
 			int index=F1.GetComponent<ItemShopping>().index;
 			// Slot i in both displays gets the sprite chosen by the item's index, not by its
 			// position in the list.
-			RenderUiThink[i].GetComponent<SpriteRenderer>().sprite=AllImagethinkEnable[index];
-			RenderChecklist[i].GetComponent<SpriteRenderer>().sprite=AllImagethinkEnable[index];
+			RenderUiThink[i].sprite=AllImagethinkEnable[index];
+			RenderChecklist[i].sprite=AllImagethinkEnable[index];
 		}
 	}
 	public GameObject GetItem(){
