@@ -59,8 +59,8 @@ public class Bus : MonoBehaviour {
 	}
 	private void CheckLevelCurrentMoveNext(){
 		//savepos
-		int LevelCurrent=_PosMark[IndexBeginMove]._myLevel;
-		if(LevelCurrent==LevelEndMove){
+		int level=_PosMark[IndexBeginMove]._myLevel;
+		if(level==LevelEndMove){
 			SavePosNext();
 			PlayGame();
 		}else{
@@ -80,8 +80,8 @@ public class Bus : MonoBehaviour {
 	}
 	private void CheckLevelCurrentMoveBack(){
 		//savepos
-		int LevelCurrent=_PosMarkToBack[IndexBeginMove]._myLevel;
-		if(LevelCurrent==LevelEndMove){
+		int level=_PosMarkToBack[IndexBeginMove]._myLevel;
+		if(level==LevelEndMove){
 			SavePosBack();
 			PlayGame();
 		}else{

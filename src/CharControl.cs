@@ -42,9 +42,9 @@ public class CharControl : MonoBehaviour
 
 	// âm thanh
 	void PlayAudioSmile () {
-		int ramdom = Random.Range (0, audio_smile.Length);
-		if (PlayerPrefs.GetInt ("IsSound") == 0 && audio_smile[ramdom] != null) {
-			GetComponent<AudioSource> ().clip = audio_smile [ramdom];
+		int random = Random.Range (0, audio_smile.Length);
+		if (PlayerPrefs.GetInt ("IsSound") == 0 && audio_smile[random] != null) {
+			GetComponent<AudioSource> ().clip = audio_smile [random];
 			GetComponent<AudioSource> ().volume = 1;
 			GetComponent<AudioSource> ().loop = false;
 			GetComponent<AudioSource> ().Play ();
@@ -61,9 +61,9 @@ public class CharControl : MonoBehaviour
 	}
 	
 	void PlayAudioWaiting () {
-		int ramdom = Random.Range (0, audio_waiting.Length);
-		if (PlayerPrefs.GetInt ("IsSound") == 0 && audio_waiting[ramdom] != null) {
-			GetComponent<AudioSource> ().clip = audio_waiting [ramdom];
+		int random = Random.Range (0, audio_waiting.Length);
+		if (PlayerPrefs.GetInt ("IsSound") == 0 && audio_waiting[random] != null) {
+			GetComponent<AudioSource> ().clip = audio_waiting [random];
 			GetComponent<AudioSource> ().volume = 1;
 			GetComponent<AudioSource> ().loop = false;
 			GetComponent<AudioSource> ().Play ();

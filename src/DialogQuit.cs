@@ -21,8 +21,8 @@ public class DialogQuit : MonoBehaviour {
 	public void ContinueGame(){
 		gr = FindObjectsOfType(typeof(GraphicRaycaster)) as GraphicRaycaster[];
 		if(gr != null){
-			foreach(GraphicRaycaster ix in gr){
-				ix.enabled = true;
+			foreach(GraphicRaycaster raycaster in gr){
+				raycaster.enabled = true;
 			}
 		}
 		AudioListener.pause = false;

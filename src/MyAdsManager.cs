@@ -8,7 +8,7 @@ public class MyAdsManager : MonoBehaviour {
 	private static InterstitialAd interstitial;
 	private static int numAdsShow=0;
 	private static string BANNERID="ca-app-pub-XXXXXXXXXXXXXXXX/BANNER_UNIT_ID";
-	private static string INTERSTITITALID="ca-app-pub-XXXXXXXXXXXXXXXX/INTERSTITIAL_UNIT_ID";
+	private static string INTERSTITIALID="ca-app-pub-XXXXXXXXXXXXXXXX/INTERSTITIAL_UNIT_ID";
 	public static string myURL="market://search?q=com.example.studio";
 	public static int GetNumAdsShow()
 	{
@@ -37,7 +37,7 @@ public class MyAdsManager : MonoBehaviour {
 		if (interstitial != null) {
 			return;
 		}
-		interstitial = new InterstitialAd (INTERSTITITALID);
+		interstitial = new InterstitialAd (INTERSTITIALID);
 		AdRequest requestTmp = new AdRequest.Builder().Build();
 		// Load the interstitial with the request.
 		interstitial.LoadAd(requestTmp);
@@ -83,7 +83,7 @@ public class MyAdsManager : MonoBehaviour {
 		if (interstitial.IsLoaded ()) {
 			numAdsShow++;
 			interstitial.Show();
-			interstitial = new InterstitialAd (INTERSTITITALID);
+			interstitial = new InterstitialAd (INTERSTITIALID);
 			AdRequest requestTmp = new AdRequest.Builder().Build();
 			// Load the interstitial with the request.
 			interstitial.LoadAd(requestTmp);

@@ -49,70 +49,70 @@ public class RandomEffButton : MonoBehaviour {
 
 	public void Effect1()
 	{
-		TweenParms i = new TweenParms ();
-		i.Prop("localScale",new Vector3(1.3f,1.3f,1f));
-		HOTween.To (this.transform, .5f, i).ApplyCallback (CallbackType.OnComplete, RestoreEffect1);
+		TweenParms parms = new TweenParms ();
+		parms.Prop("localScale",new Vector3(1.3f,1.3f,1f));
+		HOTween.To (this.transform, .5f, parms).ApplyCallback (CallbackType.OnComplete, RestoreEffect1);
 	}
 	public void RestoreEffect1()
 	{
-		TweenParms i = new TweenParms ();
-		i.Prop("localScale",new Vector3(1f,1f,1f));
-		HOTween.To (this.transform, .5f, i).ApplyCallback (CallbackType.OnComplete, RandomTimeEffectNext);
+		TweenParms parms = new TweenParms ();
+		parms.Prop("localScale",new Vector3(1f,1f,1f));
+		HOTween.To (this.transform, .5f, parms).ApplyCallback (CallbackType.OnComplete, RandomTimeEffectNext);
 	}
 
 
 	public void Effect2()
 	{
 		PlayAudio ();
-		TweenParms i = new TweenParms ();
-		i.Prop("position",PosDefault+new Vector3(0,.3f,0));	
-		HOTween.To(this.transform,0.6f,i).ApplyCallback(CallbackType.OnComplete,RestoreEffect2);
+		TweenParms parms = new TweenParms ();
+		parms.Prop("position",PosDefault+new Vector3(0,.3f,0));	
+		HOTween.To(this.transform,0.6f,parms).ApplyCallback(CallbackType.OnComplete,RestoreEffect2);
 	}
 	public void RestoreEffect2()
 	{
-		TweenParms i = new TweenParms ();
-		i.Prop("position",PosDefault);			
-		HOTween.To(this.transform,0.5f,i).ApplyCallback(CallbackType.OnComplete,RestoreEffect2_2);
+		TweenParms parms = new TweenParms ();
+		parms.Prop("position",PosDefault);			
+		HOTween.To(this.transform,0.5f,parms).ApplyCallback(CallbackType.OnComplete,RestoreEffect2_2);
 	}
 	public void RestoreEffect2_2()
 	{		
-		TweenParms i = new TweenParms ();
-		i.Prop("localScale",new Vector3(1.2f,0.85f,1f));
-		HOTween.To(this.transform,.4f,i).ApplyCallback(CallbackType.OnComplete,RestoreEffect2_3);		
+		TweenParms parms = new TweenParms ();
+		parms.Prop("localScale",new Vector3(1.2f,0.85f,1f));
+		HOTween.To(this.transform,.4f,parms).ApplyCallback(CallbackType.OnComplete,RestoreEffect2_3);		
 	}
 	public void RestoreEffect2_3()
 	{		
-		TweenParms i = new TweenParms ();
-		i.Prop("localScale",new Vector3(1f,1f,1f));
-		HOTween.To(this.transform,.4f,i).ApplyCallback(CallbackType.OnComplete,RandomTimeEffectNext);
+		TweenParms parms = new TweenParms ();
+		parms.Prop("localScale",new Vector3(1f,1f,1f));
+		HOTween.To(this.transform,.4f,parms).ApplyCallback(CallbackType.OnComplete,RandomTimeEffectNext);
 	}
 
 
 	public void Effect3()
 	{
 		PlayAudio ();
-		TweenParms i = new TweenParms ();
-		i.Prop("position",PosDefault+new Vector3(0,.3f,0));
-		i.Prop("rotation",new Vector3(0f,0f,360f),true);
+		TweenParms parms = new TweenParms ();
+		parms.Prop("position",PosDefault+new Vector3(0,.3f,0));
+		parms.Prop("rotation",new Vector3(0f,0f,360f),true);
 		
-		HOTween.To(this.transform,0.7f,i).ApplyCallback(CallbackType.OnComplete,RestoreEffect3_1);
+		HOTween.To(this.transform,0.7f,parms).ApplyCallback(CallbackType.OnComplete,RestoreEffect3_1);
 	}
 	public void RestoreEffect3_1()
 	{
-		TweenParms i = new TweenParms ();
-		i.Prop("position",PosDefault);		
-		HOTween.To(this.transform,0.5f,i).ApplyCallback(CallbackType.OnComplete,RestoreEffect3_2);
+		TweenParms parms = new TweenParms ();
+		parms.Prop("position",PosDefault);		
+		HOTween.To(this.transform,0.5f,parms).ApplyCallback(CallbackType.OnComplete,RestoreEffect3_2);
 	}
 	public void RestoreEffect3_2()
 	{		
-		TweenParms i = new TweenParms ();
-		i.Prop("localScale",new Vector3(1.2f,0.85f,1f));
-		HOTween.To(this.transform,.4f,i).ApplyCallback(CallbackType.OnComplete,RestoreEffect3_3);		
+		TweenParms parms = new TweenParms ();
+		parms.Prop("localScale",new Vector3(1.2f,0.85f,1f));
+		HOTween.To(this.transform,.4f,parms).ApplyCallback(CallbackType.OnComplete,RestoreEffect3_3);		
 	}
 	public void RestoreEffect3_3()
 	{		
-		TweenParms i = new TweenParms ();
-		i.Prop("localScale",new Vector3(1f,1f,1f));
-		HOTween.To(this.transform,.4f,i).ApplyCallback(CallbackType.OnComplete,RandomTimeEffectNext);
+		TweenParms parms = new TweenParms ();
+		parms.Prop("localScale",new Vector3(1f,1f,1f));
+		HOTween.To(this.transform,.4f,parms).ApplyCallback(CallbackType.OnComplete,RandomTimeEffectNext);
 	}
 }

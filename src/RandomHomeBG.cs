@@ -49,42 +49,42 @@ public class RandomHomeBG : MonoBehaviour {
 	
 	public void Effect1()
 	{
-		TweenParms i = new TweenParms ();
-		i.Prop("localScale",new Vector3(1.1f,1.1f,1f));
-		HOTween.To (this.transform, .5f, i).ApplyCallback (CallbackType.OnComplete, RestoreEffect1);
+		TweenParms parms = new TweenParms ();
+		parms.Prop("localScale",new Vector3(1.1f,1.1f,1f));
+		HOTween.To (this.transform, .5f, parms).ApplyCallback (CallbackType.OnComplete, RestoreEffect1);
 	}
 	public void RestoreEffect1()
 	{
-		TweenParms i = new TweenParms ();
-		i.Prop("localScale",new Vector3(1f,1f,1f));
-		HOTween.To (this.transform, .5f, i).ApplyCallback (CallbackType.OnComplete, RandomTimeEffectNext);
+		TweenParms parms = new TweenParms ();
+		parms.Prop("localScale",new Vector3(1f,1f,1f));
+		HOTween.To (this.transform, .5f, parms).ApplyCallback (CallbackType.OnComplete, RandomTimeEffectNext);
 	}
 
 
 	public void Effect2()
 	{
 		PlayAudio ();
-		TweenParms i = new TweenParms ();
-		i.Prop("position",PosDefault+new Vector3(0,.15f,0));		
-		HOTween.To(this.transform,0.6f,i).ApplyCallback(CallbackType.OnComplete,RestoreEffect2);
+		TweenParms parms = new TweenParms ();
+		parms.Prop("position",PosDefault+new Vector3(0,.15f,0));		
+		HOTween.To(this.transform,0.6f,parms).ApplyCallback(CallbackType.OnComplete,RestoreEffect2);
 	}
 	public void RestoreEffect2()
 	{
-		TweenParms i = new TweenParms ();
-		i.Prop("position",PosDefault);			
-		HOTween.To(this.transform,0.5f,i).ApplyCallback(CallbackType.OnComplete,RestoreEffect2_2);
+		TweenParms parms = new TweenParms ();
+		parms.Prop("position",PosDefault);			
+		HOTween.To(this.transform,0.5f,parms).ApplyCallback(CallbackType.OnComplete,RestoreEffect2_2);
 	}
 	public void RestoreEffect2_2()
 	{		
-		TweenParms i = new TweenParms ();
-		i.Prop("localScale",new Vector3(1f,0.9f,1f));
-		HOTween.To(this.transform,.3f,i).ApplyCallback(CallbackType.OnComplete,RestoreEffect2_3);		
+		TweenParms parms = new TweenParms ();
+		parms.Prop("localScale",new Vector3(1f,0.9f,1f));
+		HOTween.To(this.transform,.3f,parms).ApplyCallback(CallbackType.OnComplete,RestoreEffect2_3);		
 	}
 	public void RestoreEffect2_3()
 	{		
-		TweenParms i = new TweenParms ();
-		i.Prop("localScale",new Vector3(1f,1f,1f));
-		HOTween.To(this.transform,.3f,i).ApplyCallback(CallbackType.OnComplete,RandomTimeEffectNext);
+		TweenParms parms = new TweenParms ();
+		parms.Prop("localScale",new Vector3(1f,1f,1f));
+		HOTween.To(this.transform,.3f,parms).ApplyCallback(CallbackType.OnComplete,RandomTimeEffectNext);
 	}
 
 }

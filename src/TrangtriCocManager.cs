@@ -45,9 +45,9 @@ public class TrangtriCocManager : MonoBehaviour {
 		if(listcoc.Count>0)
 		{
 			PlayAudio (audioeff_scalein);
-			GameObject mySwatchSewingSample = listcoc[0] as GameObject;
+			GameObject coc = listcoc[0] as GameObject;
 			listcoc.RemoveAt(0);
-			mySwatchSewingSample.SetActive (true);
+			coc.SetActive (true);
 		}
 		else
 		{

@@ -20,8 +20,8 @@ public class lv7_CameraMove : MonoBehaviour {
 	}
 	public void Move(){
 		indexCam++;
-		TweenParms Given = new TweenParms ();
-		Given.Prop("position", pos[indexCam]);
-		HOTween.To(transform, 2, Given);		
+		TweenParms parms = new TweenParms ();
+		parms.Prop("position", pos[indexCam]);
+		HOTween.To(transform, 2, parms);		
 	}
 }

@@ -77,8 +77,8 @@ public class lv7_ThinkControl : MonoBehaviour {
 	}
 	void AddSpriteAllUI(){
 		for (int i=0; i<ListItemUse.Count; i++) {
-			GameObject F1=ListItemUse[i] as GameObject;
-			int index=F1.GetComponent<ItemShopping>().index;
+			GameObject item=ListItemUse[i] as GameObject;
+			int index=item.GetComponent<ItemShopping>().index;
 			// Slot i in both displays gets the sprite chosen by the item's index, not by its
 			// position in the list.
 			RenderUiThink[i].sprite=AllImagethinkEnable[index];

@@ -25,10 +25,10 @@ public class lv7_uimove : MonoBehaviour {
 	}
 	void Move(Transform tr,float t){
 		PlayAudio (audioeff_show);
-		TweenParms Given = new TweenParms();
-		Given.Ease(EaseType.EaseOutBounce);
-		Given.Prop("localPosition", new Vector3(tr.transform.localPosition.x, -0.1f, 0));
-		HOTween.To(tr, t, Given);
+		TweenParms parms = new TweenParms();
+		parms.Ease(EaseType.EaseOutBounce);
+		parms.Prop("localPosition", new Vector3(tr.transform.localPosition.x, -0.1f, 0));
+		HOTween.To(tr, t, parms);
 	}
 	void PlayAudio(AudioClip a){
 		if (PlayerPrefs.GetInt("IsSound") == 0 && a !=null) {
