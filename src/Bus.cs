@@ -39,7 +39,7 @@ public class Bus : MonoBehaviour {
 	}
 	public int GetLevelBusStay(){
 		if(PlayerPrefs.GetInt("IsMoveNext")==0){
-			return _PosMark[IndexBeginMove]._myLevel;;
+			return _PosMark[IndexBeginMove]._myLevel;
 		}else{
 			return _PosMarkToBack[IndexBeginMove]._myLevel;
 		}

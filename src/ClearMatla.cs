@@ -32,7 +32,7 @@ public class ClearMatla : MonoBehaviour {
 		
 		if(check)
 		{
-			if(MyPaint.CheckPixel() >= 99 && myType ==0)
+			if(MyPaint.CheckPixel() >= 99 && myType ==PaintType.Draw)
 			{
 				if(VetBanFace != null)
 				{

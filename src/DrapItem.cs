@@ -105,7 +105,7 @@ public class DrapItem : MonoBehaviour {
 			TweenParms parm2 = new TweenParms(); 
 			parm2.Prop("rotation", RotateValueDefault, false);
 			HOTween.To( transform, 0,parm2);
-		};
+		}
 		if(GrButtonSetting != null)
 			GrButtonSetting.SetActive(true);
 	}

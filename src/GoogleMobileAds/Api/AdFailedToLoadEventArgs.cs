@@ -7,7 +7,7 @@ namespace GoogleMobileAds.Api
 {
     public class AdFailedToLoadEventArgs : EventArgs
     {
-		// The error reason fow which the network could not load an ad.
+		// The error reason for which the network could not load an ad.
         public string Message { get; set; }
     }
 }
